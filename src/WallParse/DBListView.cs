@@ -1,0 +1,13 @@
+using System.Windows.Forms;
+
+namespace WallParse
+{
+    class DBListView : ListView
+    {
+        public DBListView()
+        {
+            // Reduces flicker while the list is refilled with many rows.
+            DoubleBuffered = true;
+        }
+    }
+}
