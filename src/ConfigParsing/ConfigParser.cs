@@ -8,6 +8,7 @@ using System.Windows.Forms;
 
 using WallParse;
 using WallParse.DatabaseObjects;
+using DatabaseObjects = WallParse.DatabaseObjects;
 
 
 namespace ConfigParsing
@@ -125,9 +126,8 @@ namespace ConfigParsing
     public void FindObjectsByIp(String strObjectName, List<FWObject> matches)
     {
       UInt32 ip = IPCalc.getIntFromIP(strObjectName);
-      // Unlike FindObjectsByAddress, this does not clear the visited flags, so a second search
-      // misses children until resetPrintObjects runs.
       SearchObjectsByAddress(myObjects, ip, matches);
+      resetPrintObjects();
     }
 
     private void resetPrintObjects()
@@ -783,14 +783,12 @@ namespace ConfigParsing
         string[] separateWords = line.TrimStart(null).Split(new char[] { ' ', '\t' });
 
 
-        // A new "interface" line at column 0 only closes the current interface block and is not
-        // parsed as a new interface. That line's own interface is therefore lost.
+        // A line at column 0 closes the current interface block and is then parsed as any other.
         if (bParseInterfaceMode == true &&
-          line.IndexOf("interface") == 0)
+          line.IndexOf(" ") != 0 && line.IndexOf("\t") != 0)
         {
           bParseInterfaceMode = false;
           currentInterface = null;
-          return true;
         }
         else if (bParseInterfaceMode == true &&
           currentInterface != null)
@@ -822,7 +820,7 @@ namespace ConfigParsing
                 currentInterface.strMask = separateWords[3];
               }
             }
-            else if (line.IndexOf("access-group") == 0)
+            else if (line.IndexOf("ip access-group") == 0)
             {
               if (separateWords.Length > 2)
                 currentInterface.strAccessGroup = separateWords[2];
@@ -1257,7 +1255,7 @@ namespace ConfigParsing
                   }
                   else
                   {
-                    obj.strMask = separateWords[1];
+                    obj.strMask = separateWords[2];
                   }
                 }
 
@@ -1730,7 +1728,7 @@ namespace ConfigParsing
 
           rule.strRemark = token[COLUMN_REMARK];
           rule.strUUID = token[COLUMN_UUID];
-          rule.strAction = token[COLUMN_ACTION] == "deny" ? "deny" : "permit";
+          rule.strAction = token[COLUMN_ACTION] == "deny" ? "Deny" : "Permit";
           rule.bLog = token[COLUMN_LOGGING] == "all" || token[COLUMN_LOGGING] == "log";
 
           //fake information so the warnings doesnt think this is an "any"

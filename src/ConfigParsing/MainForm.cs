@@ -194,7 +194,7 @@ namespace ConfigParsing
             {
                 if (bRecurseObject == true)
                 {
-                    List<FWObject> allObjectsByName = Config.getAllObjectsByName(obj.strName);
+                    IEnumerable<FWObject> allObjectsByName = Config.getAllObjectsByName(obj.strName);
 
                     foreach(FWObject itr in allObjectsByName)
                     {

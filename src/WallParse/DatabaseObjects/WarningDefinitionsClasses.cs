@@ -172,7 +172,7 @@ namespace WallParse.DatabaseObjects
                 return true;
             if (strProtocol == "tcp-udp")
                 return true;
-            List<FWObject> objectProtocols = fwProvider.getAllProtocolObjectsByName(strProtocol);
+            IEnumerable<FWObject> objectProtocols = fwProvider.getAllProtocolObjectsByName(strProtocol);
             foreach (FWObject fwProtocol in objectProtocols)
             { 
                 // Check if port is within specified range
@@ -227,7 +227,7 @@ namespace WallParse.DatabaseObjects
                 // Check for object - in that case port numbers are specified by sub-specifications within the "object" separators
                 if (fwProvider != null)
                 {
-                    List<FWObject> objectPorts = fwProvider.getAllPortObjectsByName(rule.strDestinationPort);
+                    IEnumerable<FWObject> objectPorts = fwProvider.getAllPortObjectsByName(rule.strDestinationPort);
                     foreach(FWObject fwPorts in objectPorts)
                     { 
                         // Check if port is within specified range

@@ -331,11 +331,11 @@ namespace WallParse.DatabaseObjects
 
                 // access-list 181 extended permit tcp any any range 5060 5061
                 int jMin = 2;
-                // A line starting with "permit" has no access-list header, so it starts in the
-                // Action state. Otherwise, in "access-list 181 extended permit ...", strInterface
+                // A line starting with "permit" or "deny" has no access-list header, so it starts in
+                // the Action state. Otherwise, in "access-list 181 extended permit ...", strInterface
                 // is "181" and strTypename is "extended". The loop then reads strAll[2] again as
                 // the type and continues with "permit".
-                if (strAll[0] == "permit")
+                if (strAll[0] == "permit" || strAll[0] == "deny")
                 {
                     jMin = 0;
                     state = ParseState.Action;
