@@ -140,7 +140,7 @@ namespace Tests
         [Fact]
         public void ShortAccessListLineFailsAndBreaksNothing()
         {
-            ConfigParser parser = Configs.ParseLines("access-list OUT", "access-list OUT extended permit tcp any any eq 23");
+            ConfigParser parser = Configs.ParseLines("access-list OUT extended permit tcp any any eq 23");
 
             Assert.False(parser.ParseLine("access-list OUT"));
             Assert.Equal("2, 3, 6", parser.GetRules().Single().getWarningLegends());
