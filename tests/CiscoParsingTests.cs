@@ -93,6 +93,40 @@ namespace Tests
         }
 
         [Fact]
+        public void NetworkAddressKeepsItsMaskAndTheFollowingPort()
+        {
+            ConfigParser parser = Configs.ParseLines(
+                "access-list OUT extended permit tcp host 198.51.100.7 10.1.1.0 255.255.255.0 eq 22",
+                "access-list OUT extended permit udp 10.0.0.0 255.0.0.0 eq 53 any");
+            List<ACLRule> rules = parser.GetRules();
+            string separator = parser.Options.Separator;
+
+            Assert.Equal(new[] { "198.51.100.7", "10.1.1.0" + separator + "255.255.255.0", "22" },
+                new[] { rules[0].strSource, rules[0].strDestination, rules[0].strDestinationPort });
+            Assert.Equal(new[] { "10.0.0.0" + separator + "255.0.0.0", "53", "any" },
+                new[] { rules[1].strSource, rules[1].strSourcePort, rules[1].strDestination });
+        }
+
+        [Fact]
+        public void PortObjectWithGreaterThanStartsAtItsPort()
+        {
+            ConfigParser parser = Configs.ParseLines("object-group service HIGH tcp", " port-object gt 1024");
+
+            FWObject port = Obj(parser, "HIGH").getChildren().Single();
+            Assert.Equal(new object[] { "1024", 1024 }, new object[] { port.strStartRange, port.iStartRange });
+        }
+
+        [Fact]
+        public void TelnetWarningWithoutObjectProviderIsNotRaisedForUdp()
+        {
+            ACLRule rule = new ACLRule();
+            rule.strDestinationPort = "23";
+            rule.strProtocol = "udp";
+
+            Assert.False(new WarningTelnetLike().parseACL(rule));
+        }
+
+        [Fact]
         public void RouterAccessListIsTiedToItsInterface()
         {
             ConfigParser parser = Configs.Parse("router.cfg");

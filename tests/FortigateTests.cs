@@ -49,13 +49,13 @@ namespace Tests
                 "# exported policies",
                 "POLICY_BEGIN",
                 "Status;;Name",
-                Policy("Enable", "port1", "port2", "any", "all", "TELNET", "accept", "all", "admin access", "uuid-1"),
+                Policy("Enable", "port1", "port2", "all", "all", "TELNET", "accept", "all", "admin access", "uuid-1"),
                 Policy("Enable", "port1", "port3", "any", "all", "WEB", "deny", "disable", "block web", "uuid-2"),
                 Policy("Disable", "port2", "port1", "LAN", "DMZ", "TELNET", "accept", "log", "old rule", "uuid-3"),
                 "Enable;;port1;;port2" });
             if (withSpec)
             {
-                File.WriteAllLines(export + "groups.services.example.csv", new[] {
+                File.WriteAllLines(Path.Combine(folder, "groups.services.example.csv"), new[] {
                     "service;TELNET;tcp;23",
                     "service;WEB;tcp;80;8080-8090",
                     "group;ADMIN_AND_WEB;TELNET;WEB" });

@@ -136,6 +136,11 @@ namespace ConfigParsing
       {
         obj.bVisited = false;
       }
+      foreach (DatabaseObjects.FWObject obj in objectsToReset)
+      {
+        obj.bVisited = false;
+      }
+      objectsToReset.Clear();
     }
 
     private void printParents(FWObject obj, int currentDepth)
@@ -209,6 +214,7 @@ namespace ConfigParsing
           if (obj.bVisited == false)
           {
             obj.bVisited = true;
+            objectsToReset.Add(obj);
             List<DatabaseObjects.FWObject> children = obj.getChildren();
             if (children != null && children.Count > 0)
             {
@@ -568,9 +574,10 @@ namespace ConfigParsing
     {
       if (append == true)
       {
-        StreamWriter sw = new StreamWriter(new FileStream(cert, FileMode.Append));
-        WriteRules(cert, bFindWarningsOnly, listID, columns, sw, clbTransform);
-        sw.Close();
+        using (StreamWriter sw = new StreamWriter(new FileStream(cert, FileMode.Append)))
+        {
+          WriteRules(cert, bFindWarningsOnly, listID, columns, sw, clbTransform);
+        }
       }
       else
       {
@@ -584,9 +591,10 @@ namespace ConfigParsing
     {
       // FileMode.CreateNew throws if the file already exists. Use the append path to add to an
       // existing report.
-      StreamWriter sw = new StreamWriter(new FileStream(cert, FileMode.CreateNew));
-      WriteRules(cert, bFindWarningsOnly, listID, columns, sw, clbTransform);
-      sw.Close();
+      using (StreamWriter sw = new StreamWriter(new FileStream(cert, FileMode.CreateNew)))
+      {
+        WriteRules(cert, bFindWarningsOnly, listID, columns, sw, clbTransform);
+      }
     }
 
     private static String getTransformed(CALLBACK_transformColumn clbTransform, String str)
@@ -1118,15 +1126,15 @@ namespace ConfigParsing
                   obj.strName = separateWords[2];
                   if (separateWords[1] != STR_OBJECT_SERVICE_MATCH)
                   {
-                    //eq
+                    //gt, lt
                     obj.strNodeDescription = separateWords[1] + " " + separateWords[2];
-                    obj.strStartRange = separateWords[1];
-                    try { obj.iStartRange = Convert.ToInt32(separateWords[1]); }
+                    obj.strStartRange = separateWords[2];
+                    try { obj.iStartRange = Convert.ToInt32(separateWords[2]); }
                     catch (FormatException ignore) { }
                   }
                   else
                   {
-                    //match
+                    //eq
                     obj.strNodeDescription = separateWords[2];
                     obj.strStartRange = separateWords[2];
                     try { obj.iStartRange = Convert.ToInt32(separateWords[2]); }
@@ -1713,7 +1721,7 @@ namespace ConfigParsing
           }
 
 
-          if (token[COLUMN_SRC_ADDR] == "any")
+          if (token[COLUMN_SRC_ADDR] == "all")
           {
             rule.strSource = "any";
           }
@@ -1768,9 +1776,8 @@ namespace ConfigParsing
 
     public void LoadFortigateSpec(string filepath)
     {
-      // The suffix is joined with no separator, so the file is only found when it sits beside the
-      // input path with exactly that appended name.
-      string filename = filepath + "groups.services.example.csv";
+      // The spec is the file of that name in the input file's folder.
+      string filename = Path.Combine(Path.GetDirectoryName(filepath), "groups.services.example.csv");
 
       if (File.Exists(filename) == true)
       {
@@ -1802,6 +1809,7 @@ namespace ConfigParsing
 
       currentConfigType = ConfigType.FortigateCSV;
       strOriginalFile = filename;
+      fortigateParse = FortigateParseMode.PolicyBegin;
 
 
 
@@ -1809,9 +1817,8 @@ namespace ConfigParsing
       FileStream fileStream = new FileStream(filename, FileMode.Open);
       StreamReader sr = new StreamReader(fileStream);
 
-      // The spec is looked for by adding a fixed suffix straight onto the full CSV path, not onto
-      // its folder. The spec objects are added before any policy line is read, so service lookups
-      // can use them.
+      // The spec objects are added before any policy line is read, so service lookups can use
+      // them.
       LoadFortigateSpec(filename);
 
 

@@ -26,6 +26,7 @@ namespace ConfigParsing
 
             ACLRule[] rules = parser.GetRulesByIds(StringTable.eF());
             Console.WriteLine(StringTable.ef() + rules.Length);
+            database.Close2();
         }
     }
 }

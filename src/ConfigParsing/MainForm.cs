@@ -83,6 +83,7 @@ namespace ConfigParsing
         {
             treeView1.Nodes.Clear();
             listView1.Items.Clear();
+            bContainParseErrors = false;
         }
 
         private void addObject(TreeNode rotObj, FWObject obj, bool bRecurseObject,int recurseIndex)
@@ -651,6 +652,8 @@ namespace ConfigParsing
             Application.DoEvents();
 
 
+            // The tree is rebuilt from every loaded object, so an append clears it too.
+            treeView1.Nodes.Clear();
             reloadObjectTree(false);
             // Only this method writes strCurrentFileName, and it clears it first, so the list
             // holds at most the most recently opened file, even after an append.
@@ -756,8 +759,9 @@ namespace ConfigParsing
 
         private void treeView1_AfterCheck(object sender, TreeViewEventArgs e)
         {
-            // Only nodes carrying a Tag change the list. Root and detail nodes have no Tag.
-            if(e.Node.Tag!=null)
+            // Only interface nodes change the list. Root and detail nodes have no Tag, and
+            // user-defined object nodes carry their object.
+            if(e.Node.Tag is FWInterface)
             { 
                 if(chkSQL.Checked==true)
                 {

@@ -96,6 +96,8 @@ namespace ConfigParsing
                 string value = reader.GetValues()[column];
                 results.Add(value);
             }
+            reader.Close();
+            command.Dispose();
 
             string[] values = new string[results.Count];
             results.CopyTo(0, values, 0, values.Length);
@@ -119,6 +121,8 @@ namespace ConfigParsing
                 string value = reader.GetValues()[column];
                 results.Add(value);
             }
+            reader.Close();
+            command.Dispose();
 
             string[] values = new string[results.Count];
             results.CopyTo(0, values, 0, values.Length);
@@ -186,6 +190,8 @@ namespace ConfigParsing
 
                 writeOut(writer, fa.fp.K());
             }
+            reader.Close();
+            command.Dispose();
         }
 
         /// <summary>

@@ -162,7 +162,7 @@ namespace WallParse.DatabaseObjects
 
         /// <summary>
         /// A null protocol counts as TCP. An object group counts when any direct child is named
-        /// tcp, tcp-udp or ip.
+        /// tcp, tcp-udp or ip; without an object provider no group is looked up.
         /// </summary>
         bool isTCP(string strProtocol)
         {
@@ -172,6 +172,8 @@ namespace WallParse.DatabaseObjects
                 return true;
             if (strProtocol == "tcp-udp")
                 return true;
+            if (fwProvider == null)
+                return false;
             IEnumerable<FWObject> objectProtocols = fwProvider.getAllProtocolObjectsByName(strProtocol);
             foreach (FWObject fwProtocol in objectProtocols)
             { 

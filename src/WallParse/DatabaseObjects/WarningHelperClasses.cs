@@ -415,6 +415,7 @@ namespace WallParse.DatabaseObjects
                         string strAcc = "";
                         bool bIsObj = false;
                         bool bIsAny = false;
+                        bool bIsHost = false;
 
                         // An "object"/"object-group" or "host" keyword is consumed so that
                         // strAll[i] is the name or address itself. Object names get the "#"
@@ -427,6 +428,7 @@ namespace WallParse.DatabaseObjects
                         }
                         else if (isHost(strAll[i]) == true)
                         {
+                            bIsHost = true;
                             i++;
                         }
 
@@ -452,10 +454,15 @@ namespace WallParse.DatabaseObjects
                                 i++;
                                 state = ParseState.SourcePort;
 
-                            } else if (bIsAny == false && isIP(strAll[i+1]))
+                            } else if (bIsAny == false && bIsHost == false && isIP(strAll[i+1]))
                             {
                                 i++;
                                 strSource = strSource + ruleHolder.GetHandle().Separator + strAll[i];
+                                if (strAll.Length > i + 1 && isOperator(strAll[i + 1]) == true)
+                                {
+                                    i++;
+                                    state = ParseState.SourcePort;
+                                }
                             }
                         }
                     }
@@ -499,6 +506,13 @@ namespace WallParse.DatabaseObjects
                         strDestination = strAcc + strAll[i];
                         state = ParseState.Active;
 
+                        // A mask after a network address belongs to the destination.
+                        if (strAll.Length > i + 1 && isIP(strAll[i + 1]))
+                        {
+                            i++;
+                            strDestination = strDestination + ruleHolder.GetHandle().Separator + strAll[i];
+                        }
+
                         // Check if a port is specified
                         if (strAll.Length > i + 1)
                         {
@@ -512,11 +526,6 @@ namespace WallParse.DatabaseObjects
                             else if (isObject(strAll[i + 1]) == true)
                             {
                                 state = ParseState.DestinationPort;
-                            }
-                            else if (isIP(strAll[i + 1]))
-                            {
-                                i++;
-                                strDestination = strDestination + ruleHolder.GetHandle().Separator + strAll[i];
                             }
                             else if ("range" == strAll[i + 1].ToLower() &&
                                 i + 2 < strAll.Length)
