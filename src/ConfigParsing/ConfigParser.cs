@@ -328,7 +328,7 @@ namespace ConfigParsing
     public void RebuildDatabase()
     {
       myDatabase = new SqliteDatabase();
-      myDatabase.Open2();
+      myDatabase.Open();
       saveDB(myDatabase);
     }
 
@@ -337,7 +337,7 @@ namespace ConfigParsing
       SqliteDatabase curDB = new SqliteDatabase();
       curDB.OpenFile(strDatabaseName);
       saveDB(curDB);
-      curDB.Close2();
+      curDB.Close();
     }
 
     /// <summary>

@@ -16,7 +16,7 @@ namespace ConfigParsing
             // The database is opened before the table is created and the item inserted. Parsing
             // and the rebuild come after that, and then the number of rules matched by ID is
             // printed.
-            database.Open2();
+            database.Open();
             database.CreateTable(typeof(TestItem), StringTable.eE());
             database.InsertObject(StringTable.eE(), item, item.GetType());
 
@@ -26,7 +26,7 @@ namespace ConfigParsing
 
             ACLRule[] rules = parser.GetRulesByIds(StringTable.eF());
             Console.WriteLine(StringTable.ef() + rules.Length);
-            database.Close2();
+            database.Close();
         }
     }
 }

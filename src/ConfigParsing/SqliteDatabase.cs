@@ -14,15 +14,15 @@ namespace ConfigParsing
         /// Opens a connection from a fixed connection string, replacing any connection already held
         /// without closing it.
         /// </summary>
-        public void Open2()
+        public void Open()
         {
             connection = new SQLiteConnection(fa.fp.k());
             connection.Open();
         }
         /// <summary>
-        /// Throws NullReferenceException if neither Open2 nor OpenFile has run first.
+        /// Throws NullReferenceException if neither Open nor OpenFile has run first.
         /// </summary>
-        public void Close2()
+        public void Close()
         {
             connection.Close();
         }
