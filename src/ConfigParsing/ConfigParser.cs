@@ -228,9 +228,9 @@ namespace ConfigParsing
     }
 
 
-    public ACLRule[] GetRulesByIds(string STR_LISTID)
+    public ACLRule[] GetRulesByIds(string sql)
     {
-      string[] rules = myDatabase.SelectColumn(STR_ACL, STR_OBJECTS, STR_LISTID);
+      string[] rules = myDatabase.SelectColumn(STR_ACL, STR_OBJECTS, sql);
       if (rules == null)
         return null;
 
@@ -251,9 +251,9 @@ namespace ConfigParsing
     }
 
 
-    public ACLRule[] SearchRules(string STR_GROUPID, string[] column)
+    public ACLRule[] SearchRules(string sql, string[] parameters)
     {
-      string[] rules = myDatabase.QueryColumn(STR_ACL, STR_OBJECTS, STR_GROUPID, column);
+      string[] rules = myDatabase.QueryColumn(STR_ACL, STR_OBJECTS, sql, parameters);
       if (rules == null)
         return null;
 
@@ -276,13 +276,13 @@ namespace ConfigParsing
     ///  This method iterates over all ACLRules sent to the parsing method, with data transformed via the CALLBACK's specified method.
     ///  An intermediate StreamWriter collects the outputs 
     /// </summary>
-    /// <param name="database"></param>
+    /// <param name="sql"></param>
     /// <param name="sw"></param>
     /// <param name="clbTransform"></param>
-    public void ExportTable(string database, StreamWriter sw,
+    public void ExportTable(string sql, StreamWriter sw,
       SqliteDatabase.CALLBACK_transformColumn clbTransform)
     {
-      myDatabase.ExportTable(database, sw, Options.Title, clbTransform, Options);
+      myDatabase.ExportTable(sql, sw, Options.Title, clbTransform, Options);
 
     }
 
@@ -569,31 +569,31 @@ namespace ConfigParsing
 
 
 
-    public void WriteOutputFile(String cert, bool bFindWarningsOnly, String listID, String[] columns, bool append,
+    public void WriteOutputFile(String filename, bool bFindWarningsOnly, String listID, String[] columns, bool append,
       CALLBACK_transformColumn clbTransform)
     {
       if (append == true)
       {
-        using (StreamWriter sw = new StreamWriter(new FileStream(cert, FileMode.Append)))
+        using (StreamWriter sw = new StreamWriter(new FileStream(filename, FileMode.Append)))
         {
-          WriteRules(cert, bFindWarningsOnly, listID, columns, sw, clbTransform);
+          WriteRules(filename, bFindWarningsOnly, listID, columns, sw, clbTransform);
         }
       }
       else
       {
-        WriteConfigFile(cert, bFindWarningsOnly, listID, columns, clbTransform);
+        WriteConfigFile(filename, bFindWarningsOnly, listID, columns, clbTransform);
       }
     }
 
 
-    public void WriteConfigFile(String cert, bool bFindWarningsOnly, String listID, String[] columns,
+    public void WriteConfigFile(String filename, bool bFindWarningsOnly, String listID, String[] columns,
       CALLBACK_transformColumn clbTransform)
     {
       // FileMode.CreateNew throws if the file already exists. Use the append path to add to an
       // existing report.
-      using (StreamWriter sw = new StreamWriter(new FileStream(cert, FileMode.CreateNew)))
+      using (StreamWriter sw = new StreamWriter(new FileStream(filename, FileMode.CreateNew)))
       {
-        WriteRules(cert, bFindWarningsOnly, listID, columns, sw, clbTransform);
+        WriteRules(filename, bFindWarningsOnly, listID, columns, sw, clbTransform);
       }
     }
 
@@ -605,7 +605,7 @@ namespace ConfigParsing
       return clbTransform(0, str);
     }
 
-    public void WriteRules(String cert, bool bFindWarningsOnly, String listID, String[] columns, StreamWriter sw,
+    public void WriteRules(String filename, bool bFindWarningsOnly, String listID, String[] columns, StreamWriter sw,
       CALLBACK_transformColumn clbTransform)
     {
       List<ACLRule> lstRules = null;
@@ -620,22 +620,22 @@ namespace ConfigParsing
       /************************************************************************/
       if (columns != null)
       {
-        string STR_HEADER = "";
+        string strHeader = "";
         for (int i = 0; i < columns.Length; i++)
         {
-          STR_HEADER += columns[i];
+          strHeader += columns[i];
           if (i < columns.Length - 1)
-            STR_HEADER += Options.Title;
+            strHeader += Options.Title;
         }
         if (sw == null)
-          Console.WriteLine(STR_HEADER);
+          Console.WriteLine(strHeader);
         else
-          sw.WriteLine(STR_HEADER);
+          sw.WriteLine(strHeader);
       }
 
       for (int i = 0; i < lstRules.Count; i++)
       {
-        string STR_RULE_WRITE = "";
+        string strRule = "";
 
         if (lstRules[i] != null && lstRules[i].parseException == null)
         {
@@ -645,28 +645,28 @@ namespace ConfigParsing
             lstRules[i].fwInterface.bShowInList == true ||
             listID != null)
           {
-            STR_RULE_WRITE += lstRules[i].strAction;
-            STR_RULE_WRITE += Options.Title;
-            STR_RULE_WRITE += lstRules[i].strInterface;
-            STR_RULE_WRITE += Options.Title;
-            STR_RULE_WRITE += getTransformed(clbTransform, lstRules[i].strProtocol);
-            STR_RULE_WRITE += Options.Title;
-            STR_RULE_WRITE += getTransformed(clbTransform, lstRules[i].strSource);
-            STR_RULE_WRITE += Options.Title;
-            STR_RULE_WRITE += getTransformed(clbTransform, lstRules[i].strSourcePort);
-            STR_RULE_WRITE += Options.Title;
-            STR_RULE_WRITE += getTransformed(clbTransform, lstRules[i].strDestination);
-            STR_RULE_WRITE += Options.Title;
-            STR_RULE_WRITE += getTransformed(clbTransform, lstRules[i].strDestinationPort);
-            STR_RULE_WRITE += Options.Title;
+            strRule += lstRules[i].strAction;
+            strRule += Options.Title;
+            strRule += lstRules[i].strInterface;
+            strRule += Options.Title;
+            strRule += getTransformed(clbTransform, lstRules[i].strProtocol);
+            strRule += Options.Title;
+            strRule += getTransformed(clbTransform, lstRules[i].strSource);
+            strRule += Options.Title;
+            strRule += getTransformed(clbTransform, lstRules[i].strSourcePort);
+            strRule += Options.Title;
+            strRule += getTransformed(clbTransform, lstRules[i].strDestination);
+            strRule += Options.Title;
+            strRule += getTransformed(clbTransform, lstRules[i].strDestinationPort);
+            strRule += Options.Title;
             // The remark is wrapped in quotes so that the column separator can appear inside it.
             // Quotes inside the remark are not escaped.
-            STR_RULE_WRITE += "\"" + lstRules[i].strRemark + "\"";
-            STR_RULE_WRITE += Options.Title;
-            STR_RULE_WRITE += lstRules[i].strStatus;
-            STR_RULE_WRITE += Options.Title;
-            STR_RULE_WRITE += lstRules[i].getWarningLegends();
-            STR_RULE_WRITE += Options.Title;
+            strRule += "\"" + lstRules[i].strRemark + "\"";
+            strRule += Options.Title;
+            strRule += lstRules[i].strStatus;
+            strRule += Options.Title;
+            strRule += lstRules[i].getWarningLegends();
+            strRule += Options.Title;
             if (Options.EnableTracing == true)
             {
               List<ACLWarning> warnings = lstRules[i].getWarnings();
@@ -674,30 +674,30 @@ namespace ConfigParsing
               for (int j = 0; j < warnings.Count; j++)
               {
                 // With tracing on, each warning goes on its own line inside a single cell.
-                STR_RULE_WRITE += ":" + warnings[j].getID() + ":" + warnings[j].getDescription();
+                strRule += ":" + warnings[j].getID() + ":" + warnings[j].getDescription();
                 if (j < warnings.Count - 1)
-                  STR_RULE_WRITE += System.Environment.NewLine;
+                  strRule += System.Environment.NewLine;
               }
 
-              STR_RULE_WRITE += Options.Title;
+              strRule += Options.Title;
             }
 
             // The separator that follows is always written, so the column count stays the same
             // whether or not compare mode is on.
             if (bCompareMode == true)
-              STR_RULE_WRITE += lstRules[i].getPreviousDescription();
+              strRule += lstRules[i].getPreviousDescription();
 
-            STR_RULE_WRITE += Options.Title;
-            STR_RULE_WRITE += "\"" + lstRules[i].strAuditorComment + "\"";
+            strRule += Options.Title;
+            strRule += "\"" + lstRules[i].strAuditorComment + "\"";
 
 
             if (sw == null)
             {
-              Console.WriteLine(STR_RULE_WRITE);
+              Console.WriteLine(strRule);
             }
             else
             {
-              sw.WriteLine(STR_RULE_WRITE);
+              sw.WriteLine(strRule);
               sw.Flush();
             }
           }
@@ -1459,9 +1459,9 @@ namespace ConfigParsing
       ParseFile(filename);
     }
 
-    public void ComparePreviousConfig(ConfigParser parsing)
+    public void ComparePreviousConfig(ConfigParser previous)
     {
-      List<ACLRule> xRules = parsing.GetRules();
+      List<ACLRule> previousRules = previous.GetRules();
       ArrayList additionRules = new ArrayList();
 
       // This count is taken before any rules are added, so rules that exist only in the previous
@@ -1469,18 +1469,18 @@ namespace ConfigParsing
       int originalRows = GetRuleCount();
       bCompareMode = true;
 
-      for (int i = 0; i < xRules.Count; i++)
+      for (int i = 0; i < previousRules.Count; i++)
       {
-        ACLRule curRuleX = xRules[i];
+        ACLRule previousRule = previousRules[i];
         // The flag is set on the previous parser's own rule object, which also changes the state
         // of that parser.
-        curRuleX.isInPreviousConfig = true;
+        previousRule.isInPreviousConfig = true;
 
         // The key starts from STR_ID and adds conditions for destination and source port. The
         // column values are passed to SearchRules as a separate array.
         String cmpKey = STR_ID;
-        cmpKey += SqliteDatabase.BuildCondition(curRuleX.strDestination, STR_COMPARE_DST_OPEN, STR_COMPARE_DST_CLOSE);
-        cmpKey += SqliteDatabase.BuildCondition(curRuleX.strSourcePort, STR_COMPARE_SRC_PORT_OPEN, STR_COMPARE_SRC_PORT_CLOSE);
+        cmpKey += SqliteDatabase.BuildCondition(previousRule.strDestination, STR_COMPARE_DST_OPEN, STR_COMPARE_DST_CLOSE);
+        cmpKey += SqliteDatabase.BuildCondition(previousRule.strSourcePort, STR_COMPARE_SRC_PORT_OPEN, STR_COMPARE_SRC_PORT_CLOSE);
 
 
 
@@ -1492,13 +1492,13 @@ namespace ConfigParsing
         if (this.currentConfigType == ConfigType.Cisco)
         {
           matchesNoMetaData = this.SearchRules(cmpKey,
-                new String[] { curRuleX.strAction, curRuleX.strInterface, curRuleX.strTypename, curRuleX.strSource, curRuleX.strDestination, curRuleX.strSourcePort, curRuleX.strProtocol, curRuleX.strDestinationPort });
+                new String[] { previousRule.strAction, previousRule.strInterface, previousRule.strTypename, previousRule.strSource, previousRule.strDestination, previousRule.strSourcePort, previousRule.strProtocol, previousRule.strDestinationPort });
         }
         else
         {
           String cmpKeyFortigate = STR_ID;
           matchesNoMetaData = this.SearchRules(cmpKeyFortigate,
-          new String[] { curRuleX.strUUID });
+          new String[] { previousRule.strUUID });
         }
 
 
@@ -1509,13 +1509,13 @@ namespace ConfigParsing
           String cmpKeyWithMetaData = cmpKey;
           int placeWithinInterface = -1;
 
-          cmpKeyWithMetaData += SqliteDatabase.BuildCondition(curRuleX.strRemark, STR_COMPARE_REMARK_OPEN, STR_COMPARE_REMARK_CLOSE);
-          cmpKeyWithMetaData += SqliteDatabase.BuildCondition(curRuleX.strStatus, STR_COMPARE_STATUS_OPEN, STR_COMPARE_STATUS_CLOSE);
+          cmpKeyWithMetaData += SqliteDatabase.BuildCondition(previousRule.strRemark, STR_COMPARE_REMARK_OPEN, STR_COMPARE_REMARK_CLOSE);
+          cmpKeyWithMetaData += SqliteDatabase.BuildCondition(previousRule.strStatus, STR_COMPARE_STATUS_OPEN, STR_COMPARE_STATUS_CLOSE);
 
 
           ACLRule[] matchesWithMetaData = this.SearchRules(cmpKeyWithMetaData,
-             new String[] { curRuleX.strAction, curRuleX.strInterface, curRuleX.strTypename, curRuleX.strSource, curRuleX.strDestination, curRuleX.strSourcePort, curRuleX.strProtocol, curRuleX.strDestinationPort,
-             curRuleX.strRemark,curRuleX.strStatus});
+             new String[] { previousRule.strAction, previousRule.strInterface, previousRule.strTypename, previousRule.strSource, previousRule.strDestination, previousRule.strSourcePort, previousRule.strProtocol, previousRule.strDestinationPort,
+             previousRule.strRemark,previousRule.strStatus});
 
 
           // The rule is marked as changed only when the content matches but the remark or status
@@ -1529,14 +1529,14 @@ namespace ConfigParsing
             //with all of the data we still got the same amount of results as without, so we know no meta data has changed
             matchesWithMetaData.Length == 1)
           {
-            placeWithinInterface = curRuleX.placeWithinInterface;
+            placeWithinInterface = previousRule.placeWithinInterface;
           }
 
 
           for (int x = 0; x < matchesNoMetaData.Length; x++)
           {
             matchesNoMetaData[x].isInPreviousConfig = true;
-            matchesNoMetaData[x].previousID = curRuleX.myID;
+            matchesNoMetaData[x].previousID = previousRule.myID;
             matchesNoMetaData[x].changedSincePreviousConfig = bChanged;
 
             matchesNoMetaData[x].placeWithinInterfaceBefore = placeWithinInterface;
@@ -1550,8 +1550,8 @@ namespace ConfigParsing
         }
         else
         {
-          curRuleX.onlyInPreviousConfig = true;
-          additionRules.Add(curRuleX);
+          previousRule.onlyInPreviousConfig = true;
+          additionRules.Add(previousRule);
         }
       }
 
