@@ -759,7 +759,7 @@ namespace ConfigParsing
       matchInterface.bIsVirtual = true;
     }
 
-    public LocalizedStrings GetHandle()
+    public LocalizedStrings GetOptions()
     {
       return Options;
     }

@@ -5,12 +5,12 @@ namespace ConfigParsing
     #region Interface
 
     /// <summary>
-    /// Combines lookup of one firewall object with access to localized text.
+    /// Combines lookup of one firewall object with access to the parser options.
     /// </summary>
     public interface IObjectFinder
     {
-        FWObject FindObject(string p0);
-        LocalizedStrings GetHandle();
+        FWObject FindObject(string strName);
+        LocalizedStrings GetOptions();
     }
 
     #endregion interface

@@ -239,9 +239,9 @@ namespace WallParse.DatabaseObjects
         /// Case-insensitive and accepts only "any", unlike ACLWarning.isAny. A null argument
         /// throws, and inside parse that ends up in parseException.
         /// </summary>
-        public static bool isAny(string strOperator)
+        public static bool isAny(string strObj)
         {
-            if (strOperator.ToLower() == "any")
+            if (strObj.ToLower() == "any")
                 return true;
             return false;
         }
@@ -391,7 +391,7 @@ namespace WallParse.DatabaseObjects
                                 if (protocolObject != null)
                                 {
                                     List<FWObject> objects = protocolObject.getChildren();
-                                    string strPorts = getRecursivePorts(objects, ruleHolder.GetHandle());
+                                    string strPorts = getRecursivePorts(objects, ruleHolder.GetOptions());
                                     if (strPorts != null)
                                     {
                                         strDestinationPort = strPorts.Trim();
@@ -457,7 +457,7 @@ namespace WallParse.DatabaseObjects
                             } else if (bIsAny == false && bIsHost == false && isIP(strAll[i+1]))
                             {
                                 i++;
-                                strSource = strSource + ruleHolder.GetHandle().Separator + strAll[i];
+                                strSource = strSource + ruleHolder.GetOptions().Separator + strAll[i];
                                 if (strAll.Length > i + 1 && isOperator(strAll[i + 1]) == true)
                                 {
                                     i++;
@@ -510,7 +510,7 @@ namespace WallParse.DatabaseObjects
                         if (strAll.Length > i + 1 && isIP(strAll[i + 1]))
                         {
                             i++;
-                            strDestination = strDestination + ruleHolder.GetHandle().Separator + strAll[i];
+                            strDestination = strDestination + ruleHolder.GetOptions().Separator + strAll[i];
                         }
 
                         // Check if a port is specified
