@@ -383,7 +383,7 @@ namespace WallParse.DatabaseObjects
                         // found later overwrites them.
                         if (isObject(strAll[i]) == true)
                         {
-                            objInd = "#";
+                            objInd = STR_ADDER;
                             i++;
                             if (ruleHolder != null)
                             {
@@ -423,7 +423,7 @@ namespace WallParse.DatabaseObjects
                         if (isObject(strAll[i]) == true)
                         {
                             bIsObj = true;
-                            strAcc = "#";
+                            strAcc = STR_ADDER;
                             i++;
                         }
                         else if (isHost(strAll[i]) == true)
@@ -471,7 +471,7 @@ namespace WallParse.DatabaseObjects
                         string strAcc = "";
                         if (isObject(strAll[i]) == true)
                         {
-                            strAcc = "#";
+                            strAcc = STR_ADDER;
                             i++;
                         }
                         else
@@ -495,7 +495,7 @@ namespace WallParse.DatabaseObjects
                         string strAcc = "";
                         if (isObject(strAll[i]) == true)
                         {
-                            strAcc = "#";
+                            strAcc = STR_ADDER;
                             i++;
                         }
                         else if (isHost(strAll[i]) == true)
@@ -562,7 +562,7 @@ namespace WallParse.DatabaseObjects
                         string strAcc = "";
                         if (isObject(strAll[i]) == true)
                         {
-                            strAcc = "#";
+                            strAcc = STR_ADDER;
                             i++;
                         }
                         else
