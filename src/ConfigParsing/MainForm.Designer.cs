@@ -37,12 +37,12 @@ namespace ConfigParsing
             this.compareWithPreviousConfigfileToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStripSeparator2 = new System.Windows.Forms.ToolStripSeparator();
             this.exportToCSVToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.alllToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.allToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.onlyVisibleInListToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.exportToSQLiteDBToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStripSeparator1 = new System.Windows.Forms.ToolStripSeparator();
             this.exitToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.actionToolStripMenuItem1 = new System.Windows.Forms.ToolStripMenuItem();
+            this.actionToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.reparseToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.reloadOriginalFileToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.helpToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -55,8 +55,8 @@ namespace ConfigParsing
             this.selectAllToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.jumpToRowInRawConfigToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.createSQLfilterToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.actionToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.interfaToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.interfaceToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.protocolToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.sourceToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.sourcePortToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.destinationToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -69,7 +69,7 @@ namespace ConfigParsing
             this.splitContainer1 = new System.Windows.Forms.SplitContainer();
             this.treeView1 = new InterfaceTreeView();
             this.contextMenuStrip2 = new System.Windows.Forms.ContextMenuStrip(this.components);
-            this.createSToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.createSQLfilterFromTreeToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.copyTextToolStripMenuItem1 = new System.Windows.Forms.ToolStripMenuItem();
             this.copyBranchTextToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.collapseAllToolStripMenuItem1 = new System.Windows.Forms.ToolStripMenuItem();
@@ -135,7 +135,7 @@ namespace ConfigParsing
             this.menuStrip1.Font = new System.Drawing.Font(Localization.StringTable.bf(), 9.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.menuStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.fileToolStripMenuItem,
-            this.actionToolStripMenuItem1,
+            this.actionToolStripMenuItem,
             this.helpToolStripMenuItem});
             this.menuStrip1.Location = new System.Drawing.Point(0, 0);
             this.menuStrip1.Name = Localization.StringTable.bG();
@@ -188,19 +188,19 @@ namespace ConfigParsing
             // exportToCSVToolStripMenuItem
             // 
             this.exportToCSVToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.alllToolStripMenuItem,
+            this.allToolStripMenuItem,
             this.onlyVisibleInListToolStripMenuItem});
             this.exportToCSVToolStripMenuItem.Name = Localization.StringTable.bL();
             this.exportToCSVToolStripMenuItem.Size = new System.Drawing.Size(289, 22);
             this.exportToCSVToolStripMenuItem.Text = Localization.StringTable.bl();
             this.exportToCSVToolStripMenuItem.Click += new System.EventHandler(this.exportToCSVToolStripMenuItem_Click);
             // 
-            // alllToolStripMenuItem
+            // allToolStripMenuItem
             // 
-            this.alllToolStripMenuItem.Name = Localization.StringTable.bM();
-            this.alllToolStripMenuItem.Size = new System.Drawing.Size(190, 22);
-            this.alllToolStripMenuItem.Text = Localization.StringTable.bm();
-            this.alllToolStripMenuItem.Click += new System.EventHandler(this.alllToolStripMenuItem_Click);
+            this.allToolStripMenuItem.Name = Localization.StringTable.bM();
+            this.allToolStripMenuItem.Size = new System.Drawing.Size(190, 22);
+            this.allToolStripMenuItem.Text = Localization.StringTable.bm();
+            this.allToolStripMenuItem.Click += new System.EventHandler(this.allToolStripMenuItem_Click);
             // 
             // onlyVisibleInListToolStripMenuItem
             // 
@@ -228,14 +228,14 @@ namespace ConfigParsing
             this.exitToolStripMenuItem.Text = Localization.StringTable.bQ();
             this.exitToolStripMenuItem.Click += new System.EventHandler(this.exitToolStripMenuItem_Click);
             // 
-            // actionToolStripMenuItem1
+            // actionToolStripMenuItem
             // 
-            this.actionToolStripMenuItem1.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.actionToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.reparseToolStripMenuItem,
             this.reloadOriginalFileToolStripMenuItem});
-            this.actionToolStripMenuItem1.Name = Localization.StringTable.bq();
-            this.actionToolStripMenuItem1.Size = new System.Drawing.Size(59, 21);
-            this.actionToolStripMenuItem1.Text = Localization.StringTable.D();
+            this.actionToolStripMenuItem.Name = Localization.StringTable.bq();
+            this.actionToolStripMenuItem.Size = new System.Drawing.Size(59, 21);
+            this.actionToolStripMenuItem.Text = Localization.StringTable.D();
             // 
             // reparseToolStripMenuItem
             // 
@@ -321,8 +321,8 @@ namespace ConfigParsing
             // createSQLfilterToolStripMenuItem
             // 
             this.createSQLfilterToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.actionToolStripMenuItem,
-            this.interfaToolStripMenuItem,
+            this.interfaceToolStripMenuItem,
+            this.protocolToolStripMenuItem,
             this.sourceToolStripMenuItem,
             this.sourcePortToolStripMenuItem,
             this.destinationToolStripMenuItem,
@@ -335,19 +335,19 @@ namespace ConfigParsing
             this.createSQLfilterToolStripMenuItem.Text = Localization.StringTable.Cb();
             this.createSQLfilterToolStripMenuItem.Click += new System.EventHandler(this.createSQLfilterToolStripMenuItem_Click);
             // 
-            // actionToolStripMenuItem
+            // interfaceToolStripMenuItem
             // 
-            this.actionToolStripMenuItem.Name = Localization.StringTable.CC();
-            this.actionToolStripMenuItem.Size = new System.Drawing.Size(159, 22);
-            this.actionToolStripMenuItem.Text = Localization.StringTable.Cc();
-            this.actionToolStripMenuItem.Click += new System.EventHandler(this.actionToolStripMenuItem_Click);
+            this.interfaceToolStripMenuItem.Name = Localization.StringTable.CC();
+            this.interfaceToolStripMenuItem.Size = new System.Drawing.Size(159, 22);
+            this.interfaceToolStripMenuItem.Text = Localization.StringTable.Cc();
+            this.interfaceToolStripMenuItem.Click += new System.EventHandler(this.interfaceToolStripMenuItem_Click);
             // 
-            // interfaToolStripMenuItem
+            // protocolToolStripMenuItem
             // 
-            this.interfaToolStripMenuItem.Name = Localization.StringTable.CD();
-            this.interfaToolStripMenuItem.Size = new System.Drawing.Size(159, 22);
-            this.interfaToolStripMenuItem.Text = Localization.StringTable.E();
-            this.interfaToolStripMenuItem.Click += new System.EventHandler(this.interfaToolStripMenuItem_Click);
+            this.protocolToolStripMenuItem.Name = Localization.StringTable.CD();
+            this.protocolToolStripMenuItem.Size = new System.Drawing.Size(159, 22);
+            this.protocolToolStripMenuItem.Text = Localization.StringTable.E();
+            this.protocolToolStripMenuItem.Click += new System.EventHandler(this.protocolToolStripMenuItem_Click);
             // 
             // sourceToolStripMenuItem
             // 
@@ -454,7 +454,7 @@ namespace ConfigParsing
             // contextMenuStrip2
             // 
             this.contextMenuStrip2.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.createSToolStripMenuItem,
+            this.createSQLfilterFromTreeToolStripMenuItem,
             this.copyTextToolStripMenuItem1,
             this.copyBranchTextToolStripMenuItem,
             this.collapseAllToolStripMenuItem1});
@@ -462,12 +462,12 @@ namespace ConfigParsing
             this.contextMenuStrip2.Size = new System.Drawing.Size(168, 92);
             this.contextMenuStrip2.Opening += new System.ComponentModel.CancelEventHandler(this.contextMenuStrip2_Opening);
             // 
-            // createSToolStripMenuItem
+            // createSQLfilterFromTreeToolStripMenuItem
             // 
-            this.createSToolStripMenuItem.Name = Localization.StringTable.CL();
-            this.createSToolStripMenuItem.Size = new System.Drawing.Size(167, 22);
-            this.createSToolStripMenuItem.Text = Localization.StringTable.Cb();
-            this.createSToolStripMenuItem.Click += new System.EventHandler(this.createSToolStripMenuItem_Click);
+            this.createSQLfilterFromTreeToolStripMenuItem.Name = Localization.StringTable.CL();
+            this.createSQLfilterFromTreeToolStripMenuItem.Size = new System.Drawing.Size(167, 22);
+            this.createSQLfilterFromTreeToolStripMenuItem.Text = Localization.StringTable.Cb();
+            this.createSQLfilterFromTreeToolStripMenuItem.Click += new System.EventHandler(this.createSQLfilterFromTreeToolStripMenuItem_Click);
             // 
             // copyTextToolStripMenuItem1
             // 
@@ -968,7 +968,7 @@ namespace ConfigParsing
         private System.Windows.Forms.Button btnApply;
         private System.Windows.Forms.Button btnReload;
         private System.Windows.Forms.ToolStripMenuItem onlyVisibleInListToolStripMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem alllToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem allToolStripMenuItem;
         private System.Windows.Forms.SplitContainer splitContainer2;
         private System.Windows.Forms.TreeView treeView2;
         private System.Windows.Forms.ContextMenuStrip contextMenuStrip1;
@@ -986,8 +986,8 @@ namespace ConfigParsing
         private System.Windows.Forms.ToolStripSeparator toolStripSeparator1;
         private System.Windows.Forms.ToolStripMenuItem jumpToRowInRawConfigToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem createSQLfilterToolStripMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem actionToolStripMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem interfaToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem interfaceToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem protocolToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem sourceToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem sourcePortToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem destinationToolStripMenuItem;
@@ -996,7 +996,7 @@ namespace ConfigParsing
         private System.Windows.Forms.ToolStripMenuItem statusToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem warningsToolStripMenuItem;
         private System.Windows.Forms.ContextMenuStrip contextMenuStrip2;
-        private System.Windows.Forms.ToolStripMenuItem createSToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem createSQLfilterFromTreeToolStripMenuItem;
         private System.Windows.Forms.ColumnHeader columnHeader12;
         private System.Windows.Forms.ColumnHeader columnHeader13;
         private System.Windows.Forms.Button btnResetFilters;
@@ -1005,7 +1005,7 @@ namespace ConfigParsing
         private System.Windows.Forms.ColumnHeader columnHeader14;
         private System.Windows.Forms.Timer timer1;
         private System.Windows.Forms.ToolStripMenuItem registerToolStripMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem actionToolStripMenuItem1;
+        private System.Windows.Forms.ToolStripMenuItem actionToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem reparseToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem reloadOriginalFileToolStripMenuItem;
         private System.Windows.Forms.ColumnHeader columnHeader15;

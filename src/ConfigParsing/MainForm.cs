@@ -86,7 +86,7 @@ namespace ConfigParsing
             bContainParseErrors = false;
         }
 
-        private void addObject(TreeNode rotObj, FWObject obj, bool bRecurseObject,int recurseIndex)
+        private void addObject(TreeNode parentNode, FWObject obj, bool bRecurseObject,int recurseIndex)
         { 
             TreeNode node = new HigherPrecedenceNode();
             node.Text = obj.getNodeDescription();
@@ -129,8 +129,8 @@ namespace ConfigParsing
                 node.ImageIndex = 5;
                 node.SelectedImageIndex = 5;
                 // This type also changes the parent node's icon, not just the new node's.
-                rotObj.ImageIndex = 5;
-                rotObj.SelectedImageIndex = 5;
+                parentNode.ImageIndex = 5;
+                parentNode.SelectedImageIndex = 5;
 
             }
             else if(obj.strType==Localization.StringTable.aS() || obj.strType==Localization.StringTable.@as() || obj.strType == Localization.StringTable.aT())
@@ -180,7 +180,7 @@ namespace ConfigParsing
 
             }
 
-            rotObj.Nodes.Add(node);
+            parentNode.Nodes.Add(node);
 
             
 
@@ -1062,9 +1062,9 @@ namespace ConfigParsing
                 }
                 // Each exported value is passed through ObjectExpander.ExpandObjectName before it
                 // is written.
-                ConfigParser.CALLBACK_transformColumn kp = new ConfigParser.CALLBACK_transformColumn(new ObjectExpander(Settings,Config).ExpandObjectName);
+                ConfigParser.CALLBACK_transformColumn transform = new ConfigParser.CALLBACK_transformColumn(new ObjectExpander(Settings,Config).ExpandObjectName);
     
-                Config.WriteConfigFile(saveFileDialog1.FileName, bOnlyVisible, strFilter,strExportedColumns,kp);
+                Config.WriteConfigFile(saveFileDialog1.FileName, bOnlyVisible, strFilter,strExportedColumns,transform);
             }
         }
 
@@ -1073,7 +1073,7 @@ namespace ConfigParsing
             export(true);
         }
 
-        private void alllToolStripMenuItem_Click(object sender, EventArgs e)
+        private void allToolStripMenuItem_Click(object sender, EventArgs e)
         {
             export(false);
         }
@@ -1372,8 +1372,8 @@ namespace ConfigParsing
 
         private void aboutToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            AboutForm kp = new AboutForm();
-            kp.ShowDialog();
+            AboutForm aboutForm = new AboutForm();
+            aboutForm.ShowDialog();
         }
 
         private void selectAllToolStripMenuItem_Click(object sender, EventArgs e)
@@ -1450,7 +1450,7 @@ namespace ConfigParsing
             chkSQL.Checked = true;
             reloadFilter();
         }
-        private void actionToolStripMenuItem_Click(object sender, EventArgs e)
+        private void interfaceToolStripMenuItem_Click(object sender, EventArgs e)
         {
             if (listView1.SelectedItems.Count > 0)
             {
@@ -1464,7 +1464,7 @@ namespace ConfigParsing
             }
         }
 
-        private void interfaToolStripMenuItem_Click(object sender, EventArgs e)
+        private void protocolToolStripMenuItem_Click(object sender, EventArgs e)
         {
             if (listView1.SelectedItems.Count > 0)
             {
@@ -1683,7 +1683,7 @@ namespace ConfigParsing
             }
             return false;
         }
-        private void createSToolStripMenuItem_Click(object sender, EventArgs e)
+        private void createSQLfilterFromTreeToolStripMenuItem_Click(object sender, EventArgs e)
         {
             // create sql-statement to show all affected ACEs
 
