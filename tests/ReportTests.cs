@@ -18,7 +18,7 @@ namespace Tests
 
         static string Start(ConfigParser parser, ACLRule rule)
         {
-            return rule.strAction + parser.Options.Title + rule.strInterface + parser.Options.Title;
+            return rule.strAction + parser.Options.Delimiter + rule.strInterface + parser.Options.Delimiter;
         }
 
         [Fact]
@@ -30,14 +30,14 @@ namespace Tests
             parser.WriteConfigFile(report, false, null, columns, null);
 
             string[] lines = File.ReadAllLines(report);
-            Assert.Equal(string.Join(parser.Options.Title, columns), lines[0]);
+            Assert.Equal(string.Join(parser.Options.Delimiter, columns), lines[0]);
             Assert.Equal(4, lines.Length);
             for (int i = 0; i < 3; i++)
             {
                 ACLRule rule = parser.GetRules()[i];
                 Assert.StartsWith(Start(parser, rule), lines[i + 1]);
                 Assert.Contains("\"" + rule.strRemark + "\"", lines[i + 1]);
-                Assert.Contains(parser.Options.Title + rule.getWarningLegends() + parser.Options.Title, lines[i + 1]);
+                Assert.Contains(parser.Options.Delimiter + rule.getWarningLegends() + parser.Options.Delimiter, lines[i + 1]);
             }
         }
 

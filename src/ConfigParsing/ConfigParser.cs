@@ -282,7 +282,7 @@ namespace ConfigParsing
     public void ExportTable(string sql, StreamWriter sw,
       SqliteDatabase.CALLBACK_transformColumn clbTransform)
     {
-      myDatabase.ExportTable(sql, sw, Options.Title, clbTransform, Options);
+      myDatabase.ExportTable(sql, sw, Options.Delimiter, clbTransform, Options);
 
     }
 
@@ -625,7 +625,7 @@ namespace ConfigParsing
         {
           strHeader += columns[i];
           if (i < columns.Length - 1)
-            strHeader += Options.Title;
+            strHeader += Options.Delimiter;
         }
         if (sw == null)
           Console.WriteLine(strHeader);
@@ -646,27 +646,27 @@ namespace ConfigParsing
             listID != null)
           {
             strRule += lstRules[i].strAction;
-            strRule += Options.Title;
+            strRule += Options.Delimiter;
             strRule += lstRules[i].strInterface;
-            strRule += Options.Title;
+            strRule += Options.Delimiter;
             strRule += getTransformed(clbTransform, lstRules[i].strProtocol);
-            strRule += Options.Title;
+            strRule += Options.Delimiter;
             strRule += getTransformed(clbTransform, lstRules[i].strSource);
-            strRule += Options.Title;
+            strRule += Options.Delimiter;
             strRule += getTransformed(clbTransform, lstRules[i].strSourcePort);
-            strRule += Options.Title;
+            strRule += Options.Delimiter;
             strRule += getTransformed(clbTransform, lstRules[i].strDestination);
-            strRule += Options.Title;
+            strRule += Options.Delimiter;
             strRule += getTransformed(clbTransform, lstRules[i].strDestinationPort);
-            strRule += Options.Title;
+            strRule += Options.Delimiter;
             // The remark is wrapped in quotes so that the column separator can appear inside it.
             // Quotes inside the remark are not escaped.
             strRule += "\"" + lstRules[i].strRemark + "\"";
-            strRule += Options.Title;
+            strRule += Options.Delimiter;
             strRule += lstRules[i].strStatus;
-            strRule += Options.Title;
+            strRule += Options.Delimiter;
             strRule += lstRules[i].getWarningLegends();
-            strRule += Options.Title;
+            strRule += Options.Delimiter;
             if (Options.EnableTracing == true)
             {
               List<ACLWarning> warnings = lstRules[i].getWarnings();
@@ -679,7 +679,7 @@ namespace ConfigParsing
                   strRule += System.Environment.NewLine;
               }
 
-              strRule += Options.Title;
+              strRule += Options.Delimiter;
             }
 
             // The separator that follows is always written, so the column count stays the same
@@ -687,7 +687,7 @@ namespace ConfigParsing
             if (bCompareMode == true)
               strRule += lstRules[i].getPreviousDescription();
 
-            strRule += Options.Title;
+            strRule += Options.Delimiter;
             strRule += "\"" + lstRules[i].strAuditorComment + "\"";
 
 
@@ -1146,7 +1146,7 @@ namespace ConfigParsing
                   (separateWords.Length > 3))
                 {
                   obj.bIsPortRange = true;
-                  obj.strNodeDescription = separateWords[2] + Options.Heading + separateWords[3];
+                  obj.strNodeDescription = separateWords[2] + Options.RangeSeparator + separateWords[3];
                   obj.strStartRange = separateWords[2];
                   obj.strEndRange = separateWords[3];
                   try

@@ -6,15 +6,15 @@ namespace ConfigParsing
     /// </summary>
     public class LocalizedStrings
     {
-        public string Title = fa.fp.A();
-        public string Subtitle = fa.fp.a();
+        public string Delimiter = fa.fp.A();
+        public string PartSeparator = fa.fp.a();
         public string Caption = fa.fp.B();
         public string Prefix = fa.fp.b();
-        public string Heading = fa.fp.C();
+        public string RangeSeparator = fa.fp.C();
         public string Separator = fa.fp.b();
-        public string Footer = fa.fp.b();
+        public string PortSeparator = fa.fp.b();
         public string Suffix = fa.fp.b();
-        public System.Collections.Generic.List<string> Lines = new System.Collections.Generic.List<string>();
+        public System.Collections.Generic.List<string> FilterHistory = new System.Collections.Generic.List<string>();
         public string Header = fa.fp.c();
         public string Footnote = fa.fp.c();
         public string[] ColumnNames = new string[] { fa.fp.D(), fa.fp.d(), fa.fp.E(), fa.fp.e(), fa.fp.F(), fa.fp.f(), fa.fp.G(), fa.fp.g(), fa.fp.H(), fa.fp.h(), fa.fp.I(), fa.fp.i(), fa.fp.J(), fa.fp.j() };
@@ -23,10 +23,10 @@ namespace ConfigParsing
         /// </summary>
         public bool WriteHeaders = false;
         public string RowEnd = fa.fp.K();
-        public bool IsEnabled = true;
+        public bool ShowLoading = true;
         public bool EnableLogging = false;
         public bool EnableTracing = false;
-        public bool IsVisible = true;
+        public bool ShowColors = true;
         public bool ShowDetails = false;
     }
 }

@@ -153,8 +153,8 @@ namespace ConfigParsing
 
                 if(obj.strIPRangeEnd!=null)
                 {
-                    // When an end address exists, the text reads start, heading separator, end.
-                    node.Text += Settings.Heading + obj.strIPRangeEnd;
+                    // When an end address exists, the text reads start, range separator, end.
+                    node.Text += Settings.RangeSeparator + obj.strIPRangeEnd;
                 }
 
             }
@@ -165,7 +165,7 @@ namespace ConfigParsing
 
                 if (obj.strProtocol != null && obj.strProtocol.Length>0)
                 {
-                    node.Text = obj.strProtocol + Settings.Footer + obj.strStartRange;
+                    node.Text = obj.strProtocol + Settings.PortSeparator + obj.strStartRange;
                 }
                 else
                 {
@@ -174,7 +174,7 @@ namespace ConfigParsing
                 // A negative iEndRange means there is no end port, so only the start is shown.
                 if (obj.iEndRange >= 0)
                 {
-                    node.Text += Settings.Heading + obj.iEndRange;
+                    node.Text += Settings.RangeSeparator + obj.iEndRange;
 
                 }
 
@@ -241,7 +241,7 @@ namespace ConfigParsing
 
                 // Parse errors are handled further down and assign their own back colour, so they
                 // override the interface colour.
-                if (Settings.IsVisible == true && myACL[iCounter].fwInterface != null)
+                if (Settings.ShowColors == true && myACL[iCounter].fwInterface != null)
                 {
                     item.BackColor = myACL[iCounter].fwInterface.color;
                 }
@@ -525,7 +525,7 @@ namespace ConfigParsing
                     fwIf  = new HigherPrecedenceNode(fwinterfaces[iCounter].strInterfaceName);
                 }
 
-                if (Settings.IsVisible == true)
+                if (Settings.ShowColors == true)
                 {
                     fwIf.BackColor = fwinterfaces[iCounter].color;
                 }
@@ -800,9 +800,9 @@ namespace ConfigParsing
 
         private void showLoading(ConfigParser rules)
         {
-            // The loading dialog is shown only when Settings.IsEnabled. setLoadingPhase and
+            // The loading dialog is shown only when Settings.ShowLoading. setLoadingPhase and
             // hideLoading do nothing while frmLoadDialog is null.
-            if(Settings.IsEnabled)
+            if(Settings.ShowLoading)
             { 
                 frmLoadDialog = new LoadingForm();
                 frmLoadDialog.TopMost = true;
@@ -1644,8 +1644,8 @@ namespace ConfigParsing
         }
 
         /// <summary>
-        /// A filter is added to the combo history and Settings.Lines only after its query ran
-        /// without error. The duplicate check uses Settings.Lines.
+        /// A filter is added to the combo history and Settings.FilterHistory only after its query ran
+        /// without error. The duplicate check uses Settings.FilterHistory.
         /// </summary>
         private void reloadFilter()
         {
@@ -1654,10 +1654,10 @@ namespace ConfigParsing
                 listView1.Items.Clear();
                 reloadACLList(true);
 
-                if (Settings.Lines.Contains(cmbFilter.Text) == false)
+                if (Settings.FilterHistory.Contains(cmbFilter.Text) == false)
                 {
                     cmbFilter.Items.Add(cmbFilter.Text);
-                    Settings.Lines.Add(cmbFilter.Text);
+                    Settings.FilterHistory.Add(cmbFilter.Text);
                 }
             }
             catch(SQLiteException sqE)

@@ -102,7 +102,7 @@ namespace ConfigParsing
                         && parts[i] != appSettings.Prefix && parts[i] != appSettings.Caption
                         && parts[i + 1] != appSettings.Prefix && parts[i + 1] != appSettings.Caption)
                     {
-                        result.Append(appSettings.Subtitle);
+                        result.Append(appSettings.PartSeparator);
                     }
                 }
 
