@@ -85,8 +85,6 @@ namespace ConfigParsing
                 }
             }
 
-            string commandText = command.CommandText;
-
             SQLiteDataReader reader = command.ExecuteReader();
             ArrayList results = new ArrayList();
             while (reader.Read())
@@ -197,9 +195,9 @@ namespace ConfigParsing
         /// <summary>
         /// Fields marked XmlIgnore are left out of both the table schema and inserts.
         /// </summary>
-        static bool isSerializable(FieldInfo finf)
+        static bool isSerializable(FieldInfo field)
         {
-            object[] attrs = finf.GetCustomAttributes(typeof(XmlIgnoreAttribute), false);
+            object[] attrs = field.GetCustomAttributes(typeof(XmlIgnoreAttribute), false);
             if ((attrs != null) && (attrs.Length > 0))
             {
                 return false;
@@ -212,18 +210,18 @@ namespace ConfigParsing
         /// </summary>
         static FieldInfo[] getFieldInfos(System.Type type)
         {
-            FieldInfo[] valfinfs = type.GetFields();
-            ArrayList al = new ArrayList();
-            for (int ii = 0; ii < valfinfs.Length; ii++)
+            FieldInfo[] allFields = type.GetFields();
+            ArrayList serializableFields = new ArrayList();
+            for (int i = 0; i < allFields.Length; i++)
             {
-                if (isSerializable(valfinfs[ii]))
+                if (isSerializable(allFields[i]))
                 {
-                    al.Add(valfinfs[ii]);
+                    serializableFields.Add(allFields[i]);
                 }
             }
-            FieldInfo[] finfs = new FieldInfo[al.Count];
-            al.CopyTo(finfs);
-            return finfs;
+            FieldInfo[] fields = new FieldInfo[serializableFields.Count];
+            serializableFields.CopyTo(fields);
+            return fields;
         }
 
         /// <summary>
