@@ -1792,10 +1792,10 @@ namespace ConfigParsing
 
         }
 
-        List<FWObject> lstObjects2 = currentFortigateSpec.getRoutes();
-        for (int i = 0; i < lstObjects2.Count; i++)
+        List<FWObject> lstRoutes = currentFortigateSpec.getRoutes();
+        for (int i = 0; i < lstRoutes.Count; i++)
         {
-          AddObject(lstObjects2[i]);
+          AddObject(lstRoutes[i]);
 
 
         }
